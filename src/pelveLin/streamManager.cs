@@ -1,0 +1,156 @@
+using System;
+using System.IO;
+using System.IO.Packaging;
+using System.Runtime.InteropServices;
+using System.Text;
+
+namespace pelveLin
+{
+    internal class streamManager
+    {
+        public static byte[] g_buffer;
+        public static BinaryWriter Writer;
+        public static System.IO.Packaging.Package XlsxPackage;
+        public static int xlsx_sheet_count;
+        public static System.IO.Packaging.Package zip;
+        public static System.Data.OleDb.OleDbConnection xls_connection;
+        public static string XLS_Current_Table;
+        public static Encoding TextEncoding = Encoding.Unicode;
+        public static bool write_BOM = false;
+        public static int buf_size = 0;
+
+        public static System.Runtime.InteropServices.GCHandle pin;
+
+        public static IntPtr g_bufferPtr;
+
+        [return: MarshalAs(UnmanagedType.U1)]
+        public static bool openStream(string filename)
+        {
+            Writer = new BinaryWriter(new FileStream(filename, FileMode.Create));
+
+            var retval = true;
+            return retval;
+        }
+
+        public static void closeStream()
+        {
+            if (Writer != null)
+            {
+                Writer.Close();
+                Writer = null;
+            }
+        }
+
+        [return: MarshalAs(UnmanagedType.U1)]
+        public static bool XLSXopenStream(string filename)
+        {
+            FileStream fs;
+            byte[] initbuf = null;
+            fs = null;
+            // The workbook starts as a copy of the embedded sample file, which is then reopened as
+            // a package so parts can be added to it.
+            initbuf = Resources.sample_xlsx;
+            fs = null;
+            fs = new FileStream(filename, FileMode.Create);
+            fs.Write(initbuf, 0, initbuf.Length);
+            fs.Close();
+            XlsxPackage = System.IO.Packaging.Package.Open(filename, FileMode.OpenOrCreate);
+            xlsx_sheet_count = 1;
+            // buf_size is 0 unless allocateBuffer has run first. This array is a new one, not the
+            // pinned buffer behind g_bufferPtr.
+            g_buffer = new byte[buf_size];
+
+            var retval = true;
+            return retval;
+        }
+
+        public static string ExcelColumn(int col)
+        {
+            string val;
+            int t;
+            // Two letters only cover columns 1 to 702 (ZZ). For example, col 28 gives l = 1 and t
+            // = 1, so the result is "AB". Column 0 or a negative column gives characters below
+            // 'A'.
+            int l = (col - 1) / 26;   //  note: implicit floor produced by int type
+            t = (col - 1) % 26;
+
+            if (col > 26)
+            {
+                val = "" + ((char)(l + 65)) + ((char)(t + 65));
+            }
+            else
+            {
+                val = "" + ((char)(t + 65));
+            }
+            return val;
+        }
+
+        public static void XLSXcloseSheet()
+        {
+            byte[] xml_content;
+            xml_content = Encoding.UTF8.GetBytes(Resources.worksheet_xml_template_tail);
+            // Writes the closing worksheet XML as UTF-8 bytes and then closes the Writer. Writer
+            // is not set to null here.
+            Writer.Write(xml_content);
+            Writer.Close();
+        }
+
+        [return: MarshalAs(UnmanagedType.U1)]
+        public static bool ZIPopenStream(string filename)
+        {
+            zip = System.IO.Packaging.Package.Open(filename, FileMode.OpenOrCreate);
+            var retval = true;
+            return retval;
+        }
+
+        [return: MarshalAs(UnmanagedType.U1)]
+        public static bool ZIPopenPart(string partname)
+        {
+            Uri new_URI = null;
+            PackagePart packagePart;
+
+            new_URI = PackUriHelper.CreatePartUri(new Uri(partname, UriKind.Relative));
+            // An existing part with the same name is replaced, because CreatePart throws if the
+            // URI is already in the package.
+            if (zip.PartExists(new_URI))
+            {
+                zip.DeletePart(new_URI);
+            }
+            packagePart = zip.CreatePart(new_URI, "text/plain", CompressionOption.Normal);
+            Writer = new BinaryWriter(packagePart.GetStream());
+            var retval = true;
+            return retval;
+        }
+
+        public static void ZIPclosePart()
+        {
+            Writer.Close();
+        }
+
+        public static void ZIPcloseStream()
+        {
+            zip.Close();
+        }
+
+        public static void allocateBuffer(int size)
+        {
+            buf_size = size;
+            g_buffer = new byte[buf_size];
+
+            pin = GCHandle.Alloc(g_buffer, GCHandleType.Pinned);
+
+            // This address stays valid only while pin holds the array. It is the pointer to hand
+            // to native code.
+            g_bufferPtr = Marshal.UnsafeAddrOfPinnedArrayElement(g_buffer, 0);
+        }
+
+        public static void freeBuffer()
+        {
+            // Once freed, g_bufferPtr no longer points at a pinned array, so native callers must
+            // stop using it before this runs. Calling Free twice, or before allocateBuffer, throws
+            // InvalidOperationException.
+            pin.Free();
+            g_buffer = null;
+        }
+    }
+}
