@@ -265,3 +265,82 @@ public class getLicenseCompletedEventArgs : AsyncCompletedEventArgs
     }
   }
 }
+
+public delegate void canLicenseCompletedEventHandler(object sender, canLicenseCompletedEventArgs e);
+
+public delegate void canLicenseWebCompletedEventHandler(object sender, canLicenseWebCompletedEventArgs e);
+
+public delegate void reportErrorCompletedEventHandler(object sender, AsyncCompletedEventArgs e);
+
+public delegate void getLicenseCompletedEventHandler(object sender, getLicenseCompletedEventArgs e);
+
+public delegate void getLicenseWebCompletedEventHandler(object sender, getLicenseWebCompletedEventArgs e);
+
+[DesignerCategory("code")]
+[System.CodeDom.Compiler.GeneratedCode("wsdl", "2.0.50727.1432")]
+[DebuggerStepThrough]
+public class canLicenseCompletedEventArgs : AsyncCompletedEventArgs
+{
+  private object[] results;
+
+  internal canLicenseCompletedEventArgs(object[] results, Exception exception, bool cancelled, object userState)
+    : base(exception, cancelled, userState)
+  {
+    this.results = results;
+  }
+
+  public string Result
+  {
+    get
+    {
+      this.RaiseExceptionIfNecessary();
+      return (string)this.results[0];
+    }
+  }
+}
+
+[DesignerCategory("code")]
+[System.CodeDom.Compiler.GeneratedCode("wsdl", "2.0.50727.1432")]
+[DebuggerStepThrough]
+public class canLicenseWebCompletedEventArgs : AsyncCompletedEventArgs
+{
+  private object[] results;
+
+  internal canLicenseWebCompletedEventArgs(object[] results, Exception exception, bool cancelled, object userState)
+    : base(exception, cancelled, userState)
+  {
+    this.results = results;
+  }
+
+  public string Result
+  {
+    get
+    {
+      this.RaiseExceptionIfNecessary();
+      return (string)this.results[0];
+    }
+  }
+}
+
+[DesignerCategory("code")]
+[System.CodeDom.Compiler.GeneratedCode("wsdl", "2.0.50727.1432")]
+[DebuggerStepThrough]
+public class getLicenseWebCompletedEventArgs : AsyncCompletedEventArgs
+{
+  private object[] results;
+
+  internal getLicenseWebCompletedEventArgs(object[] results, Exception exception, bool cancelled, object userState)
+    : base(exception, cancelled, userState)
+  {
+    this.results = results;
+  }
+
+  public char[] Result
+  {
+    get
+    {
+      this.RaiseExceptionIfNecessary();
+      return (char[])this.results[0];
+    }
+  }
+}

@@ -715,6 +715,24 @@ namespace pelveLin {
     }
     #endregion
 
+    /// <summary>
+    /// The saved XLS connection string, the custom one or a stock one, for the target's path.
+    /// </summary>
+    internal string getConnectionString(string filename)
+    {
+        string connection = Settings.app_options["XLSDetails"]["txtCustomString"];
+        if (!Settings.app_options["XLSDetails"]["chkCustom"].Equals("1"))
+        {
+            connection = (string)cmbStock.Items[Settings.app_options["XLSDetails"]["cmbStock"].Equals("0") ? 0 : 1];
+        }
+        return connection.Replace("<filename>", filename);
+    }
+
+    private void lblHelp_Click(object sender, EventArgs e)
+    {
+        Module1.OpenPage("help/configure.html");
+    }
+
     private void chkCustom_CheckedChanged(object sender, EventArgs e)
     {
         byte _temp;

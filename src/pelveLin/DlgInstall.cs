@@ -372,5 +372,90 @@ namespace pelveLin
         {
             Close();
         }
+
+        private void DlgInstall_Load(object sender, EventArgs e)
+        {
+            txtCurrent.Text = Path.GetDirectoryName(typeof(DlgInstall).Assembly.Location);
+        }
+
+        /// <summary>
+        /// Installs in place or copies the program's folder to txtAnother, then puts a shortcut
+        /// into each checked place that the system has a folder for, and records what it did.
+        /// </summary>
+        private void btnInstall_Click(object sender, EventArgs e)
+        {
+            string folder = txtCurrent.Text;
+            if (radioAnother.Checked)
+            {
+                folder = txtAnother.Text.Trim();
+                try
+                {
+                    if (folder.Length == 0)
+                    {
+                        throw new ArgumentException("No location was given.");
+                    }
+                    Directory.CreateDirectory(folder);
+                    foreach (string file in Directory.GetFiles(txtCurrent.Text))
+                    {
+                        File.Copy(file, Path.Combine(folder, Path.GetFileName(file)), true);
+                    }
+                }
+                catch (Exception ex)
+                {
+                    ToolKit.tzMessageBox.Show("Unable to install to \"" + folder + "\":\r\n" + ex.Message, "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                    return;
+                }
+            }
+            string program = Path.Combine(folder, Path.GetFileName(typeof(DlgInstall).Assembly.Location));
+            List<string> shortcuts = new List<string>();
+            List<string> leftOut = new List<string>();
+            if (chkAllPrograms.Checked)
+            {
+                addShortcut(Environment.GetFolderPath(radioThisUser.Checked ? Environment.SpecialFolder.Programs : Environment.SpecialFolder.CommonPrograms), "tzAccess", program, "All Programs", shortcuts, leftOut);
+            }
+            if (chkDesktop.Checked)
+            {
+                addShortcut(Environment.GetFolderPath(radioThisUser.Checked ? Environment.SpecialFolder.DesktopDirectory : Environment.SpecialFolder.CommonDesktopDirectory), null, program, "Desktop", shortcuts, leftOut);
+            }
+            Settings.app_options["Install"]["Folder"] = radioAnother.Checked ? folder : "";
+            Settings.app_options["Install"]["Shortcuts"] = string.Join("|", shortcuts);
+            string message = "Installed in " + folder + ".";
+            if (shortcuts.Count > 0)
+            {
+                message += "\r\nShortcuts: " + string.Join(", ", shortcuts);
+            }
+            if (leftOut.Count > 0)
+            {
+                message += "\r\nThis system has no folder for: " + string.Join(", ", leftOut);
+            }
+            ToolKit.tzMessageBox.Show(message, "Install", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            Close();
+        }
+
+        /// <summary>
+        /// A plain Internet Shortcut file to the program in place (in its subfolder, if one is
+        /// given); a place that the system gives no folder for is left out.
+        /// </summary>
+        private static void addShortcut(string place, string subfolder, string program, string name, List<string> shortcuts, List<string> leftOut)
+        {
+            if (place.Length == 0)
+            {
+                leftOut.Add(name);
+                return;
+            }
+            if (subfolder != null)
+            {
+                place = Path.Combine(place, subfolder);
+            }
+            Directory.CreateDirectory(place);
+            string shortcut = Path.Combine(place, Path.GetFileNameWithoutExtension(program) + ".url");
+            File.WriteAllText(shortcut, "[InternetShortcut]\r\nURL=file:///" + program + "\r\n");
+            shortcuts.Add(shortcut);
+        }
+
+        private void lblHelp_Click(object sender, EventArgs e)
+        {
+            Module1.OpenPage("help/install.html");
+        }
     }
 }

@@ -226,6 +226,11 @@ namespace pelveLin
 			this.Close();
 		}
 
+		private void lblHelp_Click(object sender, EventArgs e)
+		{
+			Module1.OpenPage("help/password.html");
+		}
+
 		private void txtPassword_KeyPress(object sender, KeyPressEventArgs e)
 		{
 			if (e.KeyChar == '\r')

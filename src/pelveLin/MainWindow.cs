@@ -11,7 +11,7 @@ namespace pelveLin
 	public unsafe partial class MainWindow : System.Windows.Forms.Form
 	{
 		#region Variables
-		int p_databases = 0;
+		IntPtr p_databases = IntPtr.Zero;
 		static string tooltip;
 
 		private static System.Collections.ArrayList recentFiles = new ArrayList();
@@ -58,9 +58,8 @@ namespace pelveLin
 		void Destructor()
 		{
 			uint n;
-			// p_databases holds the native list as an int, so this cast only round-trips a pointer
-			// that fits in 32 bits; the same holds for the node tags cast through int when
-			// exporting or adding a query.
+			// p_databases holds the native list as an IntPtr, as the node tags hold their
+			// databases, so a 64-bit address round-trips.
 			std.kp* databases = (std.kp*)p_databases;
 			// Each database entry is destroyed before the list that holds it, because the list's
 			// own destroy call does not run through its entries here.
@@ -281,7 +280,7 @@ namespace pelveLin
 			// Only a root node (level 0) carries a database pointer in its Tag. Level 2 nodes are
 			// tables, which are exported without one.
 			if (selection.Level == 0)
-				pDatabase = (yyDatabase*)(int)selection.Tag;
+				pDatabase = (yyDatabase*)(IntPtr)selection.Tag;
 
 			if (pDatabase == null && selection.Level != 2)
 				return;
@@ -316,7 +315,7 @@ namespace pelveLin
 			// Temporary queries are created only from a level 1 folder, and its parent is the root
 			// node that holds the database pointer.
 			if (selection.Level != 1) return;
-			pDatabase = (yyDatabase*)(int) selection.Parent.Tag;
+			pDatabase = (yyDatabase*)(IntPtr) selection.Parent.Tag;
 
 			newQueryDlg = new DlgNewQuery();
 			newQueryDlg.Show(pDatabase, selection);

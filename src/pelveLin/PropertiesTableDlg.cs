@@ -203,6 +203,11 @@ namespace pelveLin
 			PerformLayout();
 		}
 
+		private void lblHelp_Click(object sender, EventArgs e)
+		{
+			Module1.OpenPage("help/properties.html");
+		}
+
 		private void btnCancel_Click(object sender, EventArgs e)
 		{
 			Close();

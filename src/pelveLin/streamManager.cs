@@ -144,6 +144,29 @@ namespace pelveLin
             g_bufferPtr = Marshal.UnsafeAddrOfPinnedArrayElement(g_buffer, 0);
         }
 
+        /// <summary>
+        /// Writes the first nbytes of g_buffer to Writer.
+        /// </summary>
+        public static void flushStream(int nbytes)
+        {
+            Writer.Write(g_buffer, 0, nbytes);
+        }
+
+        /// <summary>
+        /// Runs a command on xls_connection; its values go in as parameters.
+        /// </summary>
+        public static void XLSExecute(string command, params object[] values)
+        {
+            using (System.Data.OleDb.OleDbCommand oleCommand = new System.Data.OleDb.OleDbCommand(command, xls_connection))
+            {
+                foreach (object value in values)
+                {
+                    oleCommand.Parameters.AddWithValue("?", value);
+                }
+                oleCommand.ExecuteNonQuery();
+            }
+        }
+
         public static void freeBuffer()
         {
             // Once freed, g_bufferPtr no longer points at a pinned array, so native callers must

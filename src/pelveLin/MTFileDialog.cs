@@ -1,0 +1,34 @@
+using System.Threading;
+using System.Windows.Forms;
+
+namespace pelveLin
+{
+    internal delegate void FileDialogCallback(Form form, DialogResult result, FileDialog dialog, params object[] @params);
+
+    /// <summary>
+    /// Shows a file dialog on an STA thread of its own and hands its answer to the callback.
+    /// </summary>
+    internal class MTFileDialog
+    {
+        private FileDialog dialog;
+        private Form form;
+        private FileDialogCallback callback;
+        private object[] @params;
+
+        public MTFileDialog(FileDialog dialog, Form form, FileDialogCallback callback, object[] @params)
+        {
+            this.dialog = dialog;
+            this.form = form;
+            this.callback = callback;
+            this.@params = @params;
+        }
+
+        public void ShowDialog_noWait()
+        {
+            Thread thread = new Thread(() => callback(form, dialog.ShowDialog(), dialog, @params));
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.IsBackground = true;
+            thread.Start();
+        }
+    }
+}
