@@ -93,7 +93,17 @@ internal unsafe partial class Module1
     /// </summary>
     internal static void OpenPage(string page)
     {
-        Process.Start("http://www.norvevan.example/drataBex/" + page);
+        string url = "http://www.norvevan.example/drataBex/" + page;
+        // Mono's shell execute of a URL fails ("Cannot find the specified file"), so off Windows
+        // the URL goes to xdg-open, the system's opener there.
+        if (Environment.OSVersion.Platform == PlatformID.Unix)
+        {
+            Process.Start("xdg-open", url);
+        }
+        else
+        {
+            Process.Start(url);
+        }
     }
 
     /// <summary>
