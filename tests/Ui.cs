@@ -40,7 +40,7 @@ internal static class Ui
 
     /// <summary>
     /// Runs the action while each modal window that opens is handed once to respond (Close when
-    /// none is given); returns their captions.
+    /// none is given); returns their captions, and a message box's text after its caption.
     /// </summary>
     public static List<string> Answer(Action action, Action<Form> respond = null)
     {
@@ -55,7 +55,9 @@ internal static class Ui
                 if (form.Modal && form.Visible && !seen.Contains(form))
                 {
                     seen.Add(form);
-                    captions.Add(form.Text);
+                    // Mono's message box keeps its text in msgbox_text.
+                    FieldInfo text = form.GetType().GetField("msgbox_text", Any);
+                    captions.Add(form.Text + (text != null ? ": " + text.GetValue(form) : ""));
                     (respond ?? (f => f.Close()))(form);
                 }
             }
