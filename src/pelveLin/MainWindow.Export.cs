@@ -307,10 +307,10 @@ namespace pelveLin
 						columns.Add("[" + data.Columns[c].ColumnName + "] " + (numeric[c] ? "DOUBLE" : "TEXT"));
 						marks.Add("?");
 					}
-					std.NativeBuffer* create = Module1.CreateNativeBuffer("CREATE TABLE [" + safeName(table.Text) + "] (" + string.Join(", ", columns) + ")");
+					streamManager.XLS_Current_Table = safeName(table.Text);
+					std.NativeBuffer* create = Module1.CreateNativeBuffer("CREATE TABLE [" + streamManager.XLS_Current_Table + "] (" + string.Join(", ", columns) + ")");
 					Module1.ExecuteXlsCommand(create);
 					Module1.DestroyNativeBuffer(create, 1);
-					streamManager.XLS_Current_Table = safeName(table.Text);
 					string insert = "INSERT INTO [" + streamManager.XLS_Current_Table + "] VALUES (" + string.Join(", ", marks) + ")";
 					foreach (DataRow row in data.Rows)
 					{
