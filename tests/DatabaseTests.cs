@@ -57,6 +57,32 @@ public unsafe class DatabaseTests : AppTest
         Assert.Equal(new object[] { "Fiber", "Long Integer", "", "0" }, columns.Rows[1].ItemArray);
     }
 
+    [Fact]
+    public void FileOpenShowsTheDialogAndOpensThePickedFile()
+    {
+        Ui.Get<OpenFileDialog>(window, "openFileDialog1").FileName = Ui.Data("fruit.mdb");
+        ToolStripMenuItem open = Ui.Get<ToolStripMenuItem>(window, "openToolStripMenuItem");
+        bool otherThread = true;
+        // The dialog shows from the window's own thread once its loop runs; its Open button
+        // takes the file name.
+        Ui.Answer(() =>
+        {
+            Ui.Call(window, "openToolStripMenuItem_Click", open, EventArgs.Empty);
+            for (int i = 0; i < 200 && Tree.Nodes.Count == 0; i++)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(50);
+            }
+        }, form =>
+        {
+            otherThread = form.InvokeRequired;
+            form.Controls.OfType<Button>().First(b => b.Text == "Open").PerformClick();
+        });
+
+        Assert.False(otherThread);
+        Assert.Equal("fruit.mdb", Assert.Single(Tree.Nodes.Cast<TreeNode>()).Text);
+    }
+
     static Action<Form> Password(string password)
     {
         return form =>

@@ -1,4 +1,4 @@
-using System.Threading;
+using System;
 using System.Windows.Forms;
 
 namespace pelveLin
@@ -6,7 +6,7 @@ namespace pelveLin
     internal delegate void FileDialogCallback(Form form, DialogResult result, FileDialog dialog, params object[] @params);
 
     /// <summary>
-    /// Shows a file dialog on an STA thread of its own and hands its answer to the callback.
+    /// Shows a file dialog from the form's own thread without waiting for it, and hands its answer to the callback.
     /// </summary>
     internal class MTFileDialog
     {
@@ -25,10 +25,7 @@ namespace pelveLin
 
         public void ShowDialog_noWait()
         {
-            Thread thread = new Thread(() => callback(form, dialog.ShowDialog(), dialog, @params));
-            thread.SetApartmentState(ApartmentState.STA);
-            thread.IsBackground = true;
-            thread.Start();
+            form.BeginInvoke(new Action(() => callback(form, dialog.ShowDialog(form), dialog, @params)));
         }
     }
 }
