@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.IO.Compression;
 using System.Linq;
+using System.Runtime.InteropServices;
 using System.Text;
 using System.Windows.Forms;
 using System.Xml.Linq;
@@ -98,6 +99,20 @@ public class ExportTests : AppTest
         Assert.Equal(37, sheet.LastRowNum);
         Assert.Equal("Fruit", sheet.GetRow(0).GetCell(0).StringCellValue);
         Assert.Equal(2, sheet.GetRow(1).GetCell(1).NumericCellValue);
+
+        // The workbook's stream keeps the pinned buffer, so bytes put through g_bufferPtr are in g_buffer.
+        streamManager.allocateBuffer(16);
+        try
+        {
+            streamManager.XLSXopenStream(Path.Combine(folder, "pinned.xlsx"));
+            streamManager.XlsxPackage.Close();
+            Marshal.WriteByte(streamManager.g_bufferPtr, 7);
+            Assert.Equal(7, streamManager.g_buffer[0]);
+        }
+        finally
+        {
+            streamManager.freeBuffer();
+        }
     }
 
     [Fact]

@@ -52,12 +52,12 @@ namespace pelveLin {
 
       int x = parentLocation.X + 30;
       int y = parentLocation.Y + 30;
-      // Compares against the screen width alone, not X+Width. On a monitor with a non-zero origin,
-      // the final clamp to X and Y is what keeps the dialog on that screen.
-      if (x + this.Size.Width > activeScreen.Width)
-        x = activeScreen.Width - this.Size.Width - 10;
-      if (y + this.Size.Height > activeScreen.Height)
-        y = activeScreen.Height - this.Size.Height - 10;
+      // Compares against the screen's right and bottom edges, so a monitor with a non-zero origin
+      // keeps the dialog near its parent.
+      if (x + this.Size.Width > activeScreen.Right)
+        x = activeScreen.Right - this.Size.Width - 10;
+      if (y + this.Size.Height > activeScreen.Bottom)
+        y = activeScreen.Bottom - this.Size.Height - 10;
 
       if (x < activeScreen.X) x = activeScreen.X;
       if (y < activeScreen.Y) y = activeScreen.Y;
@@ -243,10 +243,9 @@ namespace pelveLin {
           cmbStock.Enabled = _temp4 != 0;
           txtCustomString.Enabled = chkCustom.Checked;
 
-          // Starts at index 1, so only panel1 stays in place. Every other listed control moves up
-          // 78 pixels to fill the space left by the hidden encoding row and checkboxes. panel2
-          // shifts too.
-          for (int i = 1; i < a.Length; i++)
+          // Starts at index 2, so both side panels stay in place. Every other listed control moves
+          // up 78 pixels to fill the space left by the hidden encoding row and checkboxes.
+          for (int i = 2; i < a.Length; i++)
           {
               a[i].Location = new Point(a[i].Location.X, a[i].Location.Y - 78);
           }

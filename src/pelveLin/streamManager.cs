@@ -56,9 +56,10 @@ namespace pelveLin
             fs.Close();
             XlsxPackage = System.IO.Packaging.Package.Open(filename, FileMode.OpenOrCreate);
             xlsx_sheet_count = 1;
-            // buf_size is 0 unless allocateBuffer has run first. This array is a new one, not the
-            // pinned buffer behind g_bufferPtr.
-            g_buffer = new byte[buf_size];
+            // The buffer that allocateBuffer pinned stays, so g_buffer and g_bufferPtr remain one
+            // array; without it, this array is empty (buf_size is 0).
+            if (!pin.IsAllocated)
+                g_buffer = new byte[buf_size];
 
             var retval = true;
             return retval;
@@ -68,15 +69,15 @@ namespace pelveLin
         {
             string val;
             int t;
-            // Two letters only cover columns 1 to 702 (ZZ). For example, col 28 gives l = 1 and t
-            // = 1, so the result is "AB". Column 0 or a negative column gives characters below
-            // 'A'.
+            // The letters before the last are the name of column l. For example, col 28 gives l =
+            // 1 and t = 1, so the result is "AB", and col 703 gives "AAA". Column 0 or a negative
+            // column gives characters below 'A'.
             int l = (col - 1) / 26;   //  note: implicit floor produced by int type
             t = (col - 1) % 26;
 
             if (col > 26)
             {
-                val = "" + ((char)(l + 65)) + ((char)(t + 65));
+                val = ExcelColumn(l) + ((char)(t + 65));
             }
             else
             {
