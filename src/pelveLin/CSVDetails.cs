@@ -154,16 +154,7 @@ namespace pelveLin {
           this.Size = new Size(this.Size.Width, this.Size.Height - 102);
           this.MaximumSize = new Size(this.MaximumSize.Width, this.MaximumSize.Height - 102);
 
-          bool _temp;
-          if (Settings.app_options[section]["IncludeBOM"].Equals("1"))
-          {
-              _temp = true;
-          }
-          else
-          {
-              _temp = false;
-          }
-          chkBOM.Checked = _temp;
+          chkBOM.Checked = Settings.app_options[section]["IncludeBOM"].Equals("1");
       }
 
        if ((type == DB2Types.XLSX) || (type == DB2Types.XML))
@@ -189,58 +180,23 @@ namespace pelveLin {
       if (type == DB2Types.XLS)
        {
           a = new Control[] { panel1, panel2, lblConnectionString, lblStock, lblCustom, cmbStock, txtCustomString, chkCustom, chkSafe, btnOK, btnCancel, statusStrip1 };
-          bool _temp;
-          if (Settings.app_options["XLSDetails"]["chkCustom"].Equals("1"))
-          {
-              _temp = true;
-          }
-          else
-          {
-              _temp = false;
-          }
-          chkCustom.Checked = _temp;
+          chkCustom.Checked = Settings.app_options["XLSDetails"]["chkCustom"].Equals("1");
 
           txtCustomString.Text = Settings.app_options["XLSDetails"]["txtCustomString"];
           
-          int _temp2;
           // Any stored value other than "0" selects the second stock string (index 1).
-          if (Settings.app_options["XLSDetails"]["cmbStock"].Equals("0"))
-          {
-              _temp2 = 0;
-          }
-          else {
-              _temp2 = 1;
-          }
-          cmbStock.SelectedIndex = _temp2;
+          cmbStock.SelectedIndex = Settings.app_options["XLSDetails"]["cmbStock"].Equals("0") ? 0 : 1;
 
 
-          byte _temp3;
           // Any stored value other than "0" checks the box. In contrast, the custom flag above
           // needs exactly "1".
-          if (Settings.app_options["XLSDetails"]["chkSafe"].Equals("0"))
-          {
-              _temp3 = 0;
-          }
-          else
-          {
-              _temp3 = 1;
-          }
-          chkSafe.Checked = _temp3 != 0;
+          chkSafe.Checked = !Settings.app_options["XLSDetails"]["chkSafe"].Equals("0");
 
 
-          byte _temp4;
           // The stock list and the custom text box are enabled in opposite states. This repeats
           // the rule in chkCustom_CheckedChanged, because setting Checked before the handler is
           // wired up would not apply it.
-          if (chkCustom.Checked == false)
-          {
-              _temp4 = 1;
-          }
-          else
-          {
-              _temp4 = 0;
-          }
-          cmbStock.Enabled = _temp4 != 0;
+          cmbStock.Enabled = !chkCustom.Checked;
           txtCustomString.Enabled = chkCustom.Checked;
 
           // Starts at index 2, so both side panels stay in place. Every other listed control moves
@@ -268,16 +224,7 @@ namespace pelveLin {
            section = "XMLDetails";
 
        if (section != null) {
-           bool _temp;
-           if (Settings.app_options[section]["IncludeHeaders"].Equals("1"))
-           {
-               _temp = true;
-           }
-           else
-           {
-               _temp = false;
-           }
-           chkHeaders.Checked = _temp;
+           chkHeaders.Checked = Settings.app_options[section]["IncludeHeaders"].Equals("1");
        }
 
        this.ResumeLayout(false);
@@ -286,16 +233,7 @@ namespace pelveLin {
     //setMode
     static public bool getWriteBOM()
     {
-        bool _temp;
-        if (Settings.app_options["CSVDetails"]["IncludeBOM"].Equals("1"))
-        {
-            _temp = true;
-        }
-        else
-        {
-            _temp = false;
-        }
-        return _temp;
+        return Settings.app_options["CSVDetails"]["IncludeBOM"].Equals("1");
     }
     /// <summary>
     /// Rebuilds the shared lookup tables, so it works without an instance having been created. Any
@@ -349,16 +287,7 @@ namespace pelveLin {
             enc = encodings2[_enc];
 
             Settings.app_options["CSVDetails"]["Encoding"] = encodings[_enc];
-            string _temp;
-            if (chkBOM.Checked)
-            {
-                _temp = "1";
-            }
-            else
-            {
-                _temp = "0";
-            }
-            Settings.app_options["CSVDetails"]["IncludeBOM"] = _temp;
+            Settings.app_options["CSVDetails"]["IncludeBOM"] = chkBOM.Checked ? "1" : "0";
         }
 
         if (type == DB2Types.XLSX)
@@ -369,56 +298,19 @@ namespace pelveLin {
 
         if (section != null)
         {
-            string _temp;
-            if (chkHeaders.Checked)
-            {
-                _temp = "1";
-            }
-            else
-            {
-                _temp = "0";
-            }
-            Settings.app_options[section]["IncludeHeaders"] = _temp;
+            Settings.app_options[section]["IncludeHeaders"] = chkHeaders.Checked ? "1" : "0";
         }
 
         if (type == DB2Types.XLS)
         {
-            string _temp;
-            if (chkCustom.Checked)
-            {
-                _temp = "1";
-            }
-            else
-            {
-                _temp = "0";
-            }
-            Settings.app_options["XLSDetails"]["chkCustom"] = _temp;
-
-            string _temp2;
-            if (chkSafe.Checked)
-            {
-                _temp2 = "1";
-            }
-            else
-            {
-                _temp2 = "0";
-            }
-            Settings.app_options["XLSDetails"]["chkSafe"] = _temp2;
+            Settings.app_options["XLSDetails"]["chkCustom"] = chkCustom.Checked ? "1" : "0";
+            Settings.app_options["XLSDetails"]["chkSafe"] = chkSafe.Checked ? "1" : "0";
 
 
             Settings.app_options["XLSDetails"]["txtCustomString"] = txtCustomString.Text;
 
-            string _temp3;
-            if (cmbStock.SelectedIndex == 0)
-            {
-                _temp3 = "0";
-            }
-            else
-            {
-                // Index 1 is the ACE.OLEDB.12.0 entry in the cmbStock item list.
-                _temp3 = "1"; //ACE.OLEDB.120
-            }
-            Settings.app_options["XLSDetails"]["cmbStock"] = _temp3;
+            // Index 1 is the ACE.OLEDB.12.0 entry in the cmbStock item list.
+            Settings.app_options["XLSDetails"]["cmbStock"] = cmbStock.SelectedIndex == 0 ? "0" : "1";
             
         }
         this.Close();
@@ -433,13 +325,9 @@ namespace pelveLin {
     /// </summary>
     private void DisposeObject([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
     {
-        if ((disposing && (components != null)))
+        if (disposing && components != null)
         {
-            System.ComponentModel.IContainer _temp = components;
-            if ((_temp != null))
-            {
-                _temp.Dispose();
-            }
+            components.Dispose();
         }
     }
 
@@ -734,16 +622,7 @@ namespace pelveLin {
 
     private void chkCustom_CheckedChanged(object sender, EventArgs e)
     {
-        byte _temp;
-        if (chkCustom.Checked == false)
-        {
-            _temp = 1;
-        }
-        else
-        {
-            _temp = 0;
-        }
-        cmbStock.Enabled = _temp != 0;
+        cmbStock.Enabled = !chkCustom.Checked;
         txtCustomString.Enabled = chkCustom.Checked;
     }
   }
