@@ -28,8 +28,7 @@ namespace pelveLin
         {
             Writer = new BinaryWriter(new FileStream(filename, FileMode.Create));
 
-            var retval = true;
-            return retval;
+            return true;
         }
 
         public static void closeStream()
@@ -44,14 +43,10 @@ namespace pelveLin
         [return: MarshalAs(UnmanagedType.U1)]
         public static bool XLSXopenStream(string filename)
         {
-            FileStream fs;
-            byte[] initbuf = null;
-            fs = null;
             // The workbook starts as a copy of the embedded sample file, which is then reopened as
             // a package so parts can be added to it.
-            initbuf = Resources.sample_xlsx;
-            fs = null;
-            fs = new FileStream(filename, FileMode.Create);
+            byte[] initbuf = Resources.sample_xlsx;
+            FileStream fs = new FileStream(filename, FileMode.Create);
             fs.Write(initbuf, 0, initbuf.Length);
             fs.Close();
             XlsxPackage = System.IO.Packaging.Package.Open(filename, FileMode.OpenOrCreate);
@@ -61,19 +56,17 @@ namespace pelveLin
             if (!pin.IsAllocated)
                 g_buffer = new byte[buf_size];
 
-            var retval = true;
-            return retval;
+            return true;
         }
 
         public static string ExcelColumn(int col)
         {
             string val;
-            int t;
             // The letters before the last are the name of column l. For example, col 28 gives l =
             // 1 and t = 1, so the result is "AB", and col 703 gives "AAA". Column 0 or a negative
             // column gives characters below 'A'.
             int l = (col - 1) / 26;   //  note: implicit floor produced by int type
-            t = (col - 1) % 26;
+            int t = (col - 1) % 26;
 
             if (col > 26)
             {
@@ -88,8 +81,7 @@ namespace pelveLin
 
         public static void XLSXcloseSheet()
         {
-            byte[] xml_content;
-            xml_content = Encoding.UTF8.GetBytes(Resources.worksheet_xml_template_tail);
+            byte[] xml_content = Encoding.UTF8.GetBytes(Resources.worksheet_xml_template_tail);
             // Writes the closing worksheet XML as UTF-8 bytes and then closes the Writer. Writer
             // is not set to null here.
             Writer.Write(xml_content);
@@ -100,27 +92,22 @@ namespace pelveLin
         public static bool ZIPopenStream(string filename)
         {
             zip = System.IO.Packaging.Package.Open(filename, FileMode.OpenOrCreate);
-            var retval = true;
-            return retval;
+            return true;
         }
 
         [return: MarshalAs(UnmanagedType.U1)]
         public static bool ZIPopenPart(string partname)
         {
-            Uri new_URI = null;
-            PackagePart packagePart;
-
-            new_URI = PackUriHelper.CreatePartUri(new Uri(partname, UriKind.Relative));
+            Uri new_URI = PackUriHelper.CreatePartUri(new Uri(partname, UriKind.Relative));
             // An existing part with the same name is replaced, because CreatePart throws if the
             // URI is already in the package.
             if (zip.PartExists(new_URI))
             {
                 zip.DeletePart(new_URI);
             }
-            packagePart = zip.CreatePart(new_URI, "text/plain", CompressionOption.Normal);
+            PackagePart packagePart = zip.CreatePart(new_URI, "text/plain", CompressionOption.Normal);
             Writer = new BinaryWriter(packagePart.GetStream());
-            var retval = true;
-            return retval;
+            return true;
         }
 
         public static void ZIPclosePart()
