@@ -323,7 +323,7 @@ namespace pelveLin {
     /// <summary>
     /// Components are released only when disposing is true. The finalizer path does nothing here.
     /// </summary>
-    private void DisposeObject([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
+    private void DisposeObject(bool disposing)
     {
         if (disposing && components != null)
         {

@@ -193,7 +193,7 @@ namespace pelveLin
 			}
 		}
 
-		void DisposeObject([MarshalAs(UnmanagedType.U1)] bool disposing)
+		void DisposeObject(bool disposing)
 		{
 			IDisposable disposable;
 			if (disposing && this.components != null)

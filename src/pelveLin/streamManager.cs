@@ -23,7 +23,6 @@ namespace pelveLin
 
         public static IntPtr g_bufferPtr;
 
-        [return: MarshalAs(UnmanagedType.U1)]
         public static bool openStream(string filename)
         {
             Writer = new BinaryWriter(new FileStream(filename, FileMode.Create));
@@ -40,7 +39,6 @@ namespace pelveLin
             }
         }
 
-        [return: MarshalAs(UnmanagedType.U1)]
         public static bool XLSXopenStream(string filename)
         {
             // The workbook starts as a copy of the embedded sample file, which is then reopened as
@@ -88,14 +86,12 @@ namespace pelveLin
             Writer.Close();
         }
 
-        [return: MarshalAs(UnmanagedType.U1)]
         public static bool ZIPopenStream(string filename)
         {
             zip = System.IO.Packaging.Package.Open(filename, FileMode.OpenOrCreate);
             return true;
         }
 
-        [return: MarshalAs(UnmanagedType.U1)]
         public static bool ZIPopenPart(string partname)
         {
             Uri new_URI = PackUriHelper.CreatePartUri(new Uri(partname, UriKind.Relative));
