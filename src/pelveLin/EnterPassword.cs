@@ -195,11 +195,9 @@ namespace pelveLin
 
 		void DisposeObject(bool disposing)
 		{
-			IDisposable disposable;
 			if (disposing && this.components != null)
 			{
-				disposable = this.components;
-				disposable.Dispose();
+				this.components.Dispose();
 			}
 		}
 

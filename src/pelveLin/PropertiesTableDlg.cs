@@ -82,16 +82,13 @@ namespace pelveLin
 		{
 			if (disposing && components != null)
 			{
-				((IDisposable)components).Dispose();
+				components.Dispose();
 			}
 		}
 
 		private void InitializeComponent()
 		{
-			System.ComponentModel.ComponentResourceManager resources = null;
-			DataGridViewColumn[] columns = null;
-			ToolStripItem[] items = null;
-			resources = new System.ComponentModel.ComponentResourceManager(typeof(PropertiesTableDlg));
+			System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(PropertiesTableDlg));
 			dataGridView1 = new DataGridView();
 			Variable = new DataGridViewTextBoxColumn();
 			Type = new DataGridViewTextBoxColumn();
@@ -111,14 +108,13 @@ namespace pelveLin
 			dataGridView1.Anchor = AnchorStyles.Top | AnchorStyles.Left | AnchorStyles.Right | AnchorStyles.Bottom;
 			dataGridView1.BackgroundColor = Color.FromArgb(204, 174, 141);
 			dataGridView1.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.AutoSize;
-			columns = new DataGridViewColumn[4]
+			dataGridView1.Columns.AddRange(new DataGridViewColumn[4]
 			{
 				Variable,
 				Type,
 				Size,
 				Default
-			};
-			dataGridView1.Columns.AddRange(columns);
+			});
 			dataGridView1.Location = new Point(29, 12);
 			dataGridView1.Name = "dataGridView1";
 			dataGridView1.ReadOnly = true;
@@ -162,11 +158,10 @@ namespace pelveLin
 			panel2.Size = new Size(15, 305);
 			panel2.TabIndex = 3;
 			statusStrip1.BackColor = Color.FromArgb(204, 174, 141);
-			items = new ToolStripItem[1]
+			statusStrip1.Items.AddRange(new ToolStripItem[1]
 			{
 				lblHelp
-			};
-			statusStrip1.Items.AddRange(items);
+			});
 			statusStrip1.Location = new Point(0, 282);
 			statusStrip1.Name = "statusStrip1";
 			statusStrip1.Size = new Size(501, 22);
