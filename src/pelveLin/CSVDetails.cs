@@ -1,9 +1,6 @@
 using System;
-using System.Collections.Generic;
 using System.Drawing;
-using System.Drawing.Imaging;
 using System.Windows.Forms;
-using Microsoft.Win32;
 
 namespace pelveLin {
   public partial class CSVDetails : Form {

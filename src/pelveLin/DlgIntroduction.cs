@@ -1,8 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Drawing;
-using System.Management;
-using System.Text;
 using System.Windows.Forms;
 
 namespace pelveLin

@@ -1,21 +1,7 @@
 using System;
-using System.CodeDom.Compiler;
-using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
-using System.Resources;
-using System.Runtime.CompilerServices;
-using System.Runtime.InteropServices;
-using System.Runtime.Versioning;
-using System.Security;
-using System.Security.Cryptography;
-using System.Security.Policy;
-using System.Security.Principal;
 using System.Windows.Forms;
-
-using Microsoft.VisualC;
-using Microsoft.Win32.SafeHandles;
-using System.Runtime.ConstrainedExecution;
 
 namespace pelveLin
 {

@@ -2,9 +2,6 @@ using System;
 using System.Collections;
 using System.Windows.Forms;
 using System.Drawing;
-using System.Diagnostics;
-using System.Xml.XPath;
-using pelveLin;
 
 namespace pelveLin
 {		
