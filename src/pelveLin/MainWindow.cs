@@ -152,8 +152,7 @@ namespace pelveLin
 		delegate void openDialogDelegate(DialogResult res, FileDialog ofd, params object[] @params);
 		static void openDialogCallback(Form _this, DialogResult res,FileDialog ofd, params object[] @params)
 		{
-			MainWindow @this = null;
-			@this = _this as MainWindow;
+			MainWindow @this = _this as MainWindow;
 			// The file dialog reports back through this callback, so the work is marshalled onto
 			// the form's thread before the form is touched.
 			@this.Invoke(new openDialogDelegate(@this.openDialog), new object[] { res, ofd, @params });	//Same as @this.openDialog(res,ofd,@params);
@@ -229,10 +228,7 @@ namespace pelveLin
 		private void lblMessages_Click(object sender, EventArgs e)
 		{
 			Settings.messageCenter.Visible = !Settings.messageCenter.Visible;
-			unsafe
-			{
-				Module1.aet = false;
-			}
+			Module1.aet = false;
 		}
 
 		private void viewToolStripMenuItem_Click(object sender, EventArgs e)
@@ -247,8 +243,7 @@ namespace pelveLin
 		delegate void saveDialogDelegate(DialogResult res, System.Windows.Forms.FileDialog fd, params object[] @params);
 		static void saveDialogCallback(System.Windows.Forms.Form _this, System.Windows.Forms.DialogResult res, System.Windows.Forms.FileDialog fd, params object[] @params)
 		{
-			MainWindow @this = null;
-			@this = _this as MainWindow;
+			MainWindow @this = _this as MainWindow;
 			@this.Invoke(new saveDialogDelegate(@this.saveDialog), new object[] { res, fd, @params });	//Same as @this.saveDialog(res,fd,@params);
 		}
 		void saveDialog(DialogResult res, System.Windows.Forms.FileDialog ofd, params object[] @params)
@@ -273,7 +268,6 @@ namespace pelveLin
 			ToolStripMenuItem tsi = (ToolStripMenuItem)sender;
 			selection = (TreeNode)tsi.Tag;
 
-			pDatabase = null;
 			// Only a root node (level 0) carries a database pointer in its Tag. Level 2 nodes are
 			// tables, which are exported without one.
 			if (selection.Level == 0)
@@ -308,7 +302,6 @@ namespace pelveLin
 			
 			selection = (TreeNode)tsi.Tag;
 
-			pDatabase = null;
 			// Temporary queries are created only from a level 1 folder, and its parent is the root
 			// node that holds the database pointer.
 			if (selection.Level != 1) return;
@@ -386,7 +379,6 @@ namespace pelveLin
 
 		private void installToolStripMenuItem_Click(object sender, EventArgs e)
 		{
-			Exception error = null;
 			DlgInstall InstallDlg = null;
 
 			try
@@ -396,14 +388,12 @@ namespace pelveLin
 			}
 			catch (Exception ex)
 			{
-				error = ex;
-				ToolKit.tzMessageBox.Show(error.Message, "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
+				ToolKit.tzMessageBox.Show(ex.Message, "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
 		}
 
 		private void aboutToolStripMenuItem_Click(object sender, EventArgs e)
 		{
-			Exception error = null;
 			DlgAbout aboutDlg = null;
 
 			try
@@ -413,14 +403,12 @@ namespace pelveLin
 			}
 			catch (Exception ex)
 			{
-				error = ex;
-				ToolKit.tzMessageBox.Show(error.Message,"ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
+				ToolKit.tzMessageBox.Show(ex.Message,"ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
 		}
 
 		private void uninstallToolStripMenuItem_Click(object sender, EventArgs e)
 		{
-			Exception error = null;
 			DlgUninstall UninstallDlg = null; 
 
 			try
@@ -430,8 +418,7 @@ namespace pelveLin
 			}
 			catch (Exception ex)
 			{
-				error = ex;
-				ToolKit.tzMessageBox.Show(error.Message, "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
+				ToolKit.tzMessageBox.Show(ex.Message, "ERROR", MessageBoxButtons.OK, MessageBoxIcon.Error);
 			}
 		}
 	}	
