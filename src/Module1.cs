@@ -74,14 +74,14 @@ internal unsafe partial class Module1
         int sourceWidth = imgToResize.Width;
         int sourceHeight = imgToResize.Height;
 
-        float widthRatio = (float)width / (float)sourceWidth;
-        float heightRatio = (float)height / (float)sourceHeight;
+        float widthRatio = (float)width / sourceWidth;
+        float heightRatio = (float)height / sourceHeight;
         // The smaller ratio is used so the whole image fits in the box while keeping its aspect
         // ratio. For example, 400x200 into 100x100 gives ratio 0.25 and a 100x50 result.
         float ratio = heightRatio < widthRatio ? heightRatio : widthRatio;
 
-        int destWidth = (int)((float)sourceWidth * ratio);
-        int destHeight = (int)((float)sourceHeight * ratio);
+        int destWidth = (int)(sourceWidth * ratio);
+        int destHeight = (int)(sourceHeight * ratio);
 
         // The caller owns the returned bitmap and must dispose it. A size that truncates to 0
         // makes the Bitmap constructor throw.
