@@ -138,19 +138,8 @@ namespace pelveLin
         /// </summary>
         private void btnOK_Click(object sender, EventArgs e)
         {
-            String ID;
-
-            if (chkDoNotShow.Checked)
-            {
-                ID = "1";
-            }
-            else
-            {
-                ID = "0";
-            }
-
             // Stored as the string "1" or "0", not a bool, under DontShowDialog/Introduction.
-            Settings.app_options["DontShowDialog"]["Introduction"] = ID;
+            Settings.app_options["DontShowDialog"]["Introduction"] = chkDoNotShow.Checked ? "1" : "0";
             Close();
         }
     }
