@@ -59,8 +59,7 @@ namespace pelveLin {
       if (x < activeScreen.X) x = activeScreen.X;
       if (y < activeScreen.Y) y = activeScreen.Y;
 
-      Point location = new Point(x, y);
-      this.Location = location;
+      this.Location = new Point(x, y);
     }
 
     internal CSVDetails()
