@@ -150,7 +150,7 @@ namespace pelveLin {
           this.Size = new Size(this.Size.Width, this.Size.Height - 102);
           this.MaximumSize = new Size(this.MaximumSize.Width, this.MaximumSize.Height - 102);
 
-          chkBOM.Checked = Settings.app_options[section]["IncludeBOM"].Equals("1");
+          chkBOM.Checked = getWriteBOM();
       }
 
        if ((type == DB2Types.XLSX) || (type == DB2Types.XML))
